@@ -43,7 +43,7 @@ public class PINController : MonoBehaviour
     void Update()
     {
         FocusPIN();
-
+        PreveriPIN();
     }
 
     /// <summary>
