@@ -1,0 +1,152 @@
+using Example;
+using Xunit;
+
+/// <summary>The rules, branches and error paths that the jobs rest on.</summary>
+public class RuleTests : Play
+{
+    private static void AssertCleared(string scene, int fields)
+    {
+        Assert.Equal(scene, Scene);
+        for (int i = 0; i < fields; i++)
+            Assert.Equal("", InputOf("K" + i));
+        Assert.True(Focused("K0"));
+    }
+
+    [Fact]
+    public void ChestLockClearsWrongEmptyAndNonBinaryEntries()
+    {
+        Host.Load("Baraka");
+        Run("click Chest");
+        int stevilo = int.Parse(TextOf("SteviloZaUgotovit"));
+        TypeBits(stevilo - 1, 4);
+        Run("press Return");
+        AssertCleared("Kljucavnica", 5);
+        Run("press Return");
+        AssertCleared("Kljucavnica", 5);
+        Run("type 2", "press Return", "wait 0.2");
+        AssertCleared("Kljucavnica", 5);
+        Assert.False(State.chestIsOpen);
+    }
+
+    [Fact]
+    public void PinSumClearsWrongNonBinaryAndEmptyEntries()
+    {
+        Host.Load("ListSestevanje");
+        int vsota = System.Convert.ToInt32(TextOf("Stevilo1"), 2) + System.Convert.ToInt32(TextOf("Stevilo2"), 2);
+        TypeBits(vsota + 1, 5);
+        Run("press Return");
+        AssertCleared("ListSestevanje", 5);
+        Run("type 2", "press Return");
+        AssertCleared("ListSestevanje", 5);
+        Run("press Return");
+        AssertCleared("ListSestevanje", 5);
+    }
+
+    [Theory]
+    [InlineData(1)]
+    [InlineData(2)]
+    [InlineData(-1)]
+    public void TabletRefusesAWrongPin(int napaka)
+    {
+        Host.Load("TablicaPin");
+        // A wrong number, a digit that is not binary, or nothing at all.
+        Run("type " + (napaka > 0 ? System.Convert.ToString(State.PIN + napaka, 2) : ""), "type " + (napaka == 2 ? "2" : ""));
+        Run("click PotrdiPin", "wait 0.3");
+        Assert.Equal("TablicaPin", Scene);
+    }
+
+    [Fact]
+    public void MiniGameGivesNothingForWrongEmptyOrNonBinaryAnswers()
+    {
+        Host.Load("Igrica");
+        Run("press Tab", "type " + (System.Convert.ToInt32(TextOf("Naloga"), 2) + 1), "press Return");
+        Assert.Equal("", InputOf("PretvoriVDesetiskiRezultat"));
+        Assert.True(Focused("K0"));
+        Run("press Return");
+        Assert.Equal(300, State.potrebneTocke);
+
+        State.kateraIgra = 1;
+        Host.Load("Igrica");
+        Run("press Tab", "type 12", "press Return");
+        Assert.Equal("", InputOf("PretvoriVDvojiskiRezultat"));
+        Assert.True(Focused("K00"));
+
+        State.kateraIgra = 2;
+        Host.Load("Igrica");
+        string[] stevili = TextOf("Naloga").Split(" + ");
+        TypeBits(System.Convert.ToInt32(stevili[0], 2) + System.Convert.ToInt32(stevili[1], 2) - 1, 4);
+        Run("press Return");
+        AssertCleared("Igrica", 4);
+        Assert.Equal(300, State.potrebneTocke);
+        Assert.False(State.jeResilIgrico);
+    }
+
+    [Theory]
+    [InlineData("Kljucavnica")]
+    [InlineData("ListSestevanje")]
+    public void FiveFieldFocusWrapsBothWays(string scene)
+    {
+        Host.Load(scene);
+        Assert.True(Focused("K0"));
+        Run("press RightArrow");
+        Assert.True(Focused("K4"));
+        Run("press LeftArrow");
+        Assert.True(Focused("K0"));
+        Run("press LeftArrow");
+        Assert.True(Focused("K1"));
+    }
+
+    [Fact]
+    public void MiniGameFocusFollowsTheMode()
+    {
+        Host.Load("Igrica");
+        Run("press RightArrow");
+        Assert.True(Focused("K3"));
+        Run("press LeftArrow");
+        Assert.True(Focused("K0"));
+        Run("press Tab");
+        Assert.True(Focused("PretvoriVDesetiskiRezultat"));
+
+        State.kateraIgra = 1;
+        Host.Load("Igrica");
+        Assert.True(Focused("K00"));
+        Run("press LeftArrow");
+        Assert.True(Focused("K10"));
+        Run("press RightArrow", "press RightArrow");
+        Assert.True(Focused("K30"));
+        Run("press UpArrow");
+        Assert.True(Focused("K33"));
+        Run("press DownArrow");
+        Assert.True(Focused("K30"));
+        Run("press Tab");
+        Assert.True(Focused("PretvoriVDvojiskiRezultat"));
+
+        State.kateraIgra = 2;
+        Host.Load("Igrica");
+        Run("press RightArrow");
+        Assert.True(Focused("K3"));
+        Run("press LeftArrow");
+        Assert.True(Focused("K0"));
+        Run("press Tab");
+        Assert.True(Focused("K0"));
+    }
+
+    [Fact]
+    public void KeypadTakesNineDigitsAndUnlocksOnlyWithTheCode()
+    {
+        Host.Load("SefGeslo");
+        for (int i = 0; i < 10; i++)
+            Run("click Tipka7");
+        Assert.Equal("777777777", TextOf("Geslo"));
+        Run("click Odkleni", "click GesloSefPotrdi");
+        Assert.Equal("", TextOf("Geslo"));
+        Assert.Equal("SefGeslo", Scene);
+        Assert.False(State.sefOdklenjen);
+
+        foreach (char stevka in State.gesloSefa.ToString())
+            Run("click Tipka" + stevka);
+        Run("click Odkleni");
+        Assert.Equal("MainRoom", Scene);
+        Assert.True(State.sefOdklenjen);
+    }
+}
