@@ -81,6 +81,16 @@ public class RuleTests : Play
         Assert.False(State.jeResilIgrico);
     }
 
+    // Presses each key in turn and checks the field that has the focus after it.
+    private static void AssertFocus(params string[] keysAndFields)
+    {
+        for (int i = 0; i < keysAndFields.Length; i += 2)
+        {
+            Run("press " + keysAndFields[i]);
+            Assert.True(Focused(keysAndFields[i + 1]), keysAndFields[i] + " should focus " + keysAndFields[i + 1]);
+        }
+    }
+
     [Theory]
     [InlineData("Kljucavnica")]
     [InlineData("ListSestevanje")]
@@ -88,47 +98,24 @@ public class RuleTests : Play
     {
         Host.Load(scene);
         Assert.True(Focused("K0"));
-        Run("press RightArrow");
-        Assert.True(Focused("K4"));
-        Run("press LeftArrow");
-        Assert.True(Focused("K0"));
-        Run("press LeftArrow");
-        Assert.True(Focused("K1"));
+        AssertFocus("RightArrow", "K4", "LeftArrow", "K0", "LeftArrow", "K1");
     }
 
     [Fact]
     public void MiniGameFocusFollowsTheMode()
     {
         Host.Load("Igrica");
-        Run("press RightArrow");
-        Assert.True(Focused("K3"));
-        Run("press LeftArrow");
-        Assert.True(Focused("K0"));
-        Run("press Tab");
-        Assert.True(Focused("PretvoriVDesetiskiRezultat"));
+        AssertFocus("RightArrow", "K3", "LeftArrow", "K0", "Tab", "PretvoriVDesetiskiRezultat");
 
         State.kateraIgra = 1;
         Host.Load("Igrica");
         Assert.True(Focused("K00"));
-        Run("press LeftArrow");
-        Assert.True(Focused("K10"));
-        Run("press RightArrow", "press RightArrow");
-        Assert.True(Focused("K30"));
-        Run("press UpArrow");
-        Assert.True(Focused("K33"));
-        Run("press DownArrow");
-        Assert.True(Focused("K30"));
-        Run("press Tab");
-        Assert.True(Focused("PretvoriVDvojiskiRezultat"));
+        AssertFocus("LeftArrow", "K10", "RightArrow", "K00", "RightArrow", "K30", "UpArrow", "K33", "DownArrow", "K30",
+            "Tab", "PretvoriVDvojiskiRezultat");
 
         State.kateraIgra = 2;
         Host.Load("Igrica");
-        Run("press RightArrow");
-        Assert.True(Focused("K3"));
-        Run("press LeftArrow");
-        Assert.True(Focused("K0"));
-        Run("press Tab");
-        Assert.True(Focused("K0"));
+        AssertFocus("RightArrow", "K3", "LeftArrow", "K0", "Tab", "K0");
     }
 
     [Fact]

@@ -67,7 +67,7 @@ namespace UnityEngine
 
     public enum KeyCode
     {
-        None, Return, Tab, Space, UpArrow, DownArrow, RightArrow, LeftArrow, RightControl
+        Return, Tab, Space, UpArrow, DownArrow, RightArrow, LeftArrow, RightControl
     }
 
     public static class Input
