@@ -32,9 +32,6 @@ public class KljucavnicaController : MonoBehaviour
         kvadratkiObject = GameObject.Find("Kvadratki").GetComponent<Transform>();
         pFocus = GameObject.Find("PremikajFocusKljucavnica").GetComponent<PremikajFocusKljucavnica>();
         booleanController = GameObject.Find("BooleanController").GetComponent<BooleanController>();
-        // Survives scene loads, so this object and its Update keep running after the lock scene is
-        // left.
-        DontDestroyOnLoad(gameObject);
     }
     void Start()
     {

@@ -42,6 +42,17 @@ public class RuleTests : Play
         AssertCleared("ListSestevanje", 5);
     }
 
+    [Fact]
+    public void PinSumStillWorksAfterTheChestLock()
+    {
+        // The lock's controller reads K0..K4 on Return too, and must be gone once its scene is left.
+        Host.Load("Kljucavnica");
+        Host.Load("ListSestevanje");
+        TypeBits(System.Convert.ToInt32(TextOf("Stevilo1"), 2) + System.Convert.ToInt32(TextOf("Stevilo2"), 2), 5);
+        Run("press Return");
+        Assert.Equal("MainRoom", Scene);
+    }
+
     [Theory]
     [InlineData(1)]
     [InlineData(2)]
