@@ -24,7 +24,7 @@ namespace Example
                 Scenes.Build(scene);
             };
             Load("SvetZunajFinal");
-            Engine.Frame();
+            Frame();
         }
 
         /// <summary>Loads a scene at once, as the game's own LoadScene would, and runs its first frame.</summary>
@@ -47,7 +47,7 @@ namespace Example
                     break;
                 case "press" when Enum.TryParse(argument, out KeyCode pressed):
                     Engine.KeyDown(pressed);
-                    Engine.Frame();
+                    Frame();
                     Engine.KeyUp(pressed);
                     break;
                 case "hold" when parts.Length == 2 && Enum.TryParse(parts[0], out KeyCode held) && Seconds(parts[1]) is float seconds:
@@ -79,16 +79,21 @@ namespace Example
                     Console.WriteLine("unknown command: " + line);
                     return;
             }
-            Engine.Frame();
+            Frame();
             Shown();
+        }
+
+        private static void Frame()
+        {
+            loaded = false;
+            Engine.Frame();
         }
 
         // A scene that the last frame loaded runs its first frame, so that it shows before the next command.
         private static void Shown()
         {
             if (loaded)
-                Engine.Frame();
-            loaded = false;
+                Frame();
         }
 
         /// <summary>A click: a Button's onClick, else OnMouseDown when the object has a collider.</summary>
@@ -118,7 +123,7 @@ namespace Example
         public static void Wait(float seconds)
         {
             for (int i = 0; i < Math.Round(seconds / Engine.FrameLength); i++)
-                Engine.Frame();
+                Frame();
         }
 
         /// <summary>One line for each live object: its name and what shows of it.</summary>
