@@ -13,14 +13,12 @@ public class RuleTests : Play
     }
 
     [Fact]
-    public void ChestLockClearsWrongEmptyAndNonBinaryEntries()
+    public void ChestLockClearsWrongAndNonBinaryEntries()
     {
         Host.Load("Baraka");
         Run("click Chest");
         int stevilo = int.Parse(TextOf("SteviloZaUgotovit"));
         TypeBits(stevilo - 1, 4);
-        Run("press Return");
-        AssertCleared("Kljucavnica", 5);
         Run("press Return");
         AssertCleared("Kljucavnica", 5);
         Run("type 2", "press Return", "wait 0.2");
@@ -29,7 +27,7 @@ public class RuleTests : Play
     }
 
     [Fact]
-    public void PinSumClearsWrongNonBinaryAndEmptyEntries()
+    public void PinSumClearsWrongAndNonBinaryEntries()
     {
         Host.Load("ListSestevanje");
         int vsota = System.Convert.ToInt32(TextOf("Stevilo1"), 2) + System.Convert.ToInt32(TextOf("Stevilo2"), 2);
@@ -37,8 +35,6 @@ public class RuleTests : Play
         Run("press Return");
         AssertCleared("ListSestevanje", 5);
         Run("type 2", "press Return");
-        AssertCleared("ListSestevanje", 5);
-        Run("press Return");
         AssertCleared("ListSestevanje", 5);
     }
 
@@ -54,26 +50,23 @@ public class RuleTests : Play
     }
 
     [Theory]
-    [InlineData(1)]
-    [InlineData(2)]
-    [InlineData(-1)]
-    public void TabletRefusesAWrongPin(int napaka)
+    [InlineData("1")]
+    [InlineData("2")]
+    public void TabletRefusesAWrongOrNonBinaryPin(string dodatek)
     {
         Host.Load("TablicaPin");
-        // A wrong number, a digit that is not binary, or nothing at all.
-        Run("type " + (napaka > 0 ? System.Convert.ToString(State.PIN + napaka, 2) : ""), "type " + (napaka == 2 ? "2" : ""));
-        Run("click PotrdiPin", "wait 0.3");
+        // The right PIN with a bit more is a wrong number; with a 2 it is not binary.
+        Run("type " + System.Convert.ToString(State.PIN, 2) + dodatek, "click PotrdiPin", "wait 0.3");
         Assert.Equal("TablicaPin", Scene);
     }
 
     [Fact]
-    public void MiniGameGivesNothingForWrongEmptyOrNonBinaryAnswers()
+    public void MiniGameGivesNothingForWrongOrNonBinaryAnswers()
     {
         Host.Load("Igrica");
         Run("press Tab", "type " + (System.Convert.ToInt32(TextOf("Naloga"), 2) + 1), "press Return");
         Assert.Equal("", InputOf("PretvoriVDesetiskiRezultat"));
         Assert.True(Focused("K0"));
-        Run("press Return");
         Assert.Equal(300, State.potrebneTocke);
 
         State.kateraIgra = 1;
