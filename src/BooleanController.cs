@@ -72,7 +72,9 @@ public class BooleanController : MonoBehaviour
         if (booleanController != null)
         {
             // A second copy appears when a scene holding one is reloaded; destroying it keeps the
-            // first copy's state.
+            // first copy's state. Destroy takes effect only at the end of the frame, so the copy is
+            // deactivated at once, where GameObject.Find in other scripts' Awake cannot see it.
+            gameObject.SetActive(false);
             Destroy(gameObject);
         }
         else

@@ -23,6 +23,8 @@ public class DrevoPokrajina : MonoBehaviour
     {
         if (booleanController.imaSekiro == true)
         {
+            // Removing the collider stops further clicks, so the tree is felled only once.
+            Destroy(GetComponent<BoxCollider2D>());
             GetComponent<AudioSource>().Play();
             StartCoroutine(PocakajMalo());
         }

@@ -10,13 +10,12 @@ public class LevelManagerSound : MonoBehaviour
     {
         // Plays a sound, then after 0.1 s loads a scene.
         GetComponent<AudioSource>().Play();
-        StartCoroutine(PocakajMalo());
+        StartCoroutine(PocakajMalo(name));
     }
 
-    IEnumerator PocakajMalo()
+    IEnumerator PocakajMalo(string name)
     {
         yield return new WaitForSeconds(0.1f);
-        // Loads the scene named after this GameObject; the name argument is not used.
-        SceneManager.LoadScene(this.name);
+        SceneManager.LoadScene(name);
     }
 }

@@ -77,10 +77,10 @@ public class PINController : MonoBehaviour
             {
                 Debug.Log(e);
                 ClearInputFieldsPIN();
+                // No sum is negative, so an entry that is not binary never matches, even a sum of 0.
+                vnosDecimal = -1;
             }
 
-            // When the conversion threw, vnosDecimal still holds the previous value, so the
-            // comparison uses that value.
             if (vsota == vnosDecimal)  //Če je vnos nastavljen v pravo zaporedje (Če je decimalna vsota binarnih števil enaka decimalnemu vnosu) potem gremo nazaj v Igro
             {
                 SceneManager.LoadScene("MainRoom");

@@ -213,6 +213,11 @@ public class JobTests : Play
         Run("press Return");
         Assert.Equal("MainRoom", Scene);
         Assert.Equal(vsota, State.PIN);
+        // Two shown numbers 0000 sum to 0, which an empty entry must not pass for.
+        State.bNumer1PIN = State.bNumer2PIN = "0000";
+        Host.Load("ListSestevanje");
+        Run("press Return");
+        Assert.Equal("ListSestevanje", Scene);
     }
 
     [Fact]

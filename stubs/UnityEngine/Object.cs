@@ -37,6 +37,7 @@ namespace UnityEngine
         internal readonly List<Component> components = new List<Component>();
         internal bool prefab;
         internal bool kept;
+        internal bool active = true;
         public string tag;
         public Transform transform { get; }
 
@@ -68,6 +69,9 @@ namespace UnityEngine
             Engine.Added(component);
             return component;
         }
+
+        // As in Unity, Find does not see an inactive object (here it is only Find that heeds it).
+        public void SetActive(bool value) => active = value;
 
         public static GameObject Find(string name) => Engine.Find(name);
     }
