@@ -38,7 +38,7 @@ public class DrevoPokrajina : MonoBehaviour
         GetComponent<AudioSource>().Play();
         GetComponent<SpriteRenderer>().sprite = drevoUsuto;
         // Fixed world position where the felled trunk lands.
-        transform.position = new UnityEngine.Vector3(10.885f, -3.89f, 0f);
+        transform.position = new Vector3(10.885f, -3.89f, 0f);
         drevoColliderObjekt = Instantiate(drevoColliderPrefab) as GameObject;
         // Removing the water block opens the path; the instantiated collider takes its place.
         Destroy(vodaBlok);
